@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no members; attaching it adds no behaviour of its own.
+/// </summary>
+public class J_EasyTouchTemplate : MonoBehaviour
+{
+}
