@@ -44,6 +44,7 @@ public class Truck_parked : MonoBehaviour {
 		_leftbottom = false;
 		_righttop = false;
 		_rightbottom=false;
+		Truck_back.back_collision = false;
 	}
 	
 	// Use this for initialization
