@@ -74,7 +74,7 @@ public static class Player
 				{
 					var lifted = fingers[words[1]];
 					lifted.phase = TouchPhase.Ended;
-					Input.SetTouch(lifted.fingerId, lifted.phase, lifted.position);
+					Touch(words[1], lifted);
 					fingers.Remove(words[1]);
 				}
 				break;
