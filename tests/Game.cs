@@ -28,6 +28,15 @@ static class Game
 		Engine.Run(seconds);
 	}
 
+	/// <summary>
+	/// The truck's front enters the top corners of the bay and its back the bottom ones.
+	/// </summary>
+	public static void Park()
+	{
+		foreach (var corner in new[] { "Top_L Player_truck", "Top_R Player_truck", "Bottom_L Truck_back", "Bottom_R Truck_back" })
+			Do("enter " + corner);
+	}
+
 	public static GameObject Find(string name)
 	{
 		return GameObject.Find(name);

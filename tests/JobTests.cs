@@ -115,8 +115,7 @@ public class JobTests
 	public void ParkingInAllFourCornersWinsAndUnlocksTheNext()
 	{
 		Load(3, ("Level", 3));
-		foreach (var corner in new[] { "Top_L Player_truck", "Top_R Player_truck", "Bottom_L Truck_back", "Bottom_R Truck_back" })
-			Do("enter " + corner);
+		Park();
 		Assert.True(Find("winscreen").active);
 		Assert.False(Find("control").active);
 		Assert.Equal(4, PlayerPrefs.GetInt("Level"));
@@ -137,14 +136,12 @@ public class JobTests
 	{
 		Load(3);
 		var truck = Find("Player_truck");
-		Truck_parked._lefttop = Truck_parked._righttop = Truck_parked._leftbottom = Truck_parked._rightbottom = true;
-		Do("wait 0.1");
+		Park();
 		Do("click WinPlayagain");
 		Assert.Equal(3, Application.loadedLevel);
 		Assert.NotSame(truck, Find("Player_truck"));
 		Assert.False(Find("winscreen").active);
-		Truck_parked._lefttop = Truck_parked._righttop = Truck_parked._leftbottom = Truck_parked._rightbottom = true;
-		Do("wait 0.1");
+		Park();
 		Do("click NextLevel", 0.52f);
 		Assert.Equal((23, 4), (Application.loadedLevel, Perloader.level_int));
 		Engine.Run(1);
@@ -169,8 +166,7 @@ public class JobTests
 	public void LastWinScreenPlaysAgainFromTheTitle()
 	{
 		Load(22);
-		Truck_parked._lefttop = Truck_parked._righttop = Truck_parked._leftbottom = Truck_parked._rightbottom = true;
-		Do("wait 0.1");
+		Park();
 		Do("click WinPlayagain");
 		Assert.Equal(0, Application.loadedLevel);
 	}
