@@ -6,12 +6,13 @@ using System.Reflection;
 using UnityEngine;
 
 /// <summary>
-/// The player's part: turns typed commands into clicks, touches, trigger and collision messages and
-/// wheel spin, and prints what `show` asks for.
+/// The player's part: turns typed commands into clicks, touches, button presses, trigger and collision
+/// messages, wheel spin and the truck's place, and prints what `show` asks for.
 /// </summary>
 public static class Player
 {
 	static readonly Dictionary<string, Touch> fingers = new Dictionary<string, Touch>();
+	static readonly HashSet<string> pressed = new HashSet<string>();
 	static int next_finger;
 
 	/// <summary>
@@ -23,6 +24,9 @@ public static class Player
 		foreach (var finger in fingers.Values)
 			Input.SetTouch(finger.fingerId, TouchPhase.Ended, finger.position);
 		fingers.Clear();
+		foreach (var name in pressed)
+			Input.SetButton(name, false);
+		pressed.Clear();
 		Screen.width = 960;
 		Screen.height = 600;
 		PlayerPrefs.Use(prefsFile);
@@ -96,6 +100,23 @@ public static class Player
 			case "spin/2":
 				foreach (var wheel in Engine.scene.SelectMany(o => o.components.OfType<WheelCollider>()))
 					wheel.rpm = Number(words[1]);
+				break;
+			case "move/6":
+				var placed = Find(words[1]);
+				if (placed != null)
+				{
+					var angles = placed.transform.localEulerAngles;
+					placed.transform.position = new Vector3(Number(words[2]), Number(words[3]), Number(words[4]));
+					placed.transform.localEulerAngles = new Vector3(angles.x, Number(words[5]), angles.z);
+				}
+				break;
+			case "press/2":
+				pressed.Add(words[1]);
+				Input.SetButton(words[1], true);
+				break;
+			case "lift/2":
+				pressed.Remove(words[1]);
+				Input.SetButton(words[1], false);
 				break;
 			case "show/1":
 				Console.WriteLine("scene " + Application.loadedLevel);

@@ -219,13 +219,13 @@ public class JobTests
 	{
 		Load(3);
 		Do("click camera_change");
-		var truck = Find("Player_truck").transform;
-		truck.position = new Vector3(3, 0, 7);
-		truck.localEulerAngles = new Vector3(0, 90, 0);
-		Engine.Frame();
+		Do("move Player_truck 3 0 7 90");
 		var driver = Find("camera_driver").transform;
-		Assert.Equal(truck.position, driver.position);
+		Assert.Equal(new Vector3(3, 0, 7), driver.position);
 		Assert.Equal(90, driver.localEulerAngles.y, 3);
+		Do("move Player_truck -2 0 5 45");
+		Assert.Equal(new Vector3(-2, 0, 5), driver.position);
+		Assert.Equal(45, driver.localEulerAngles.y, 3);
 	}
 
 	[Fact]

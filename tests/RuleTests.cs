@@ -89,7 +89,7 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void NoThrottleCoastsOnALightBrakeAndTheBrakeLocksTheDrivenWheels()
+	public void NoThrottleCoastsOnALightBrakeAndTheBrakeOrJumpLocksTheDrivenWheels()
 	{
 		Load(3);
 		var truck = Get<Truck_contorller>("Player_truck");
@@ -102,6 +102,11 @@ public class RuleTests
 		Assert.Same(truck.idlelightmaterial, truck.backLight.renderer.material);
 		Do("release brake");
 		Assert.Equal(40, truck.wheel_RR2_2.brakeTorque);
+		Do("hold Acc");
+		Do("press Jump");
+		Assert.Equal((100f, 0f), (truck.wheel_RL1.brakeTorque, truck.wheel_RL1.motorTorque));
+		Do("lift Jump");
+		Assert.Equal((0f, 40f), (truck.wheel_RL1.brakeTorque, truck.wheel_RL1.motorTorque));
 	}
 
 	[Fact]

@@ -195,6 +195,7 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get; private set; }
 		static bool mouseDown;
 		static readonly List<Touch> touches = new List<Touch>();
+		static readonly HashSet<string> buttons = new HashSet<string>();
 
 		public static int touchCount { get { return touches.Count; } }
 
@@ -209,11 +210,22 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// No buttons or keys here: the host presses none.
+		/// Whether the host holds the button down.
 		/// </summary>
 		public static bool GetButton(string buttonName)
 		{
-			return false;
+			return buttons.Contains(buttonName);
+		}
+
+		/// <summary>
+		/// For the host: the named button goes down and stays down, or lets go.
+		/// </summary>
+		public static void SetButton(string buttonName, bool down)
+		{
+			if (down)
+				buttons.Add(buttonName);
+			else
+				buttons.Remove(buttonName);
 		}
 
 		/// <summary>
