@@ -106,6 +106,7 @@ public static class Scenes
 		var wall = new GameObject("Wall");
 		wall.tag = "Collision";
 		Add<Collider>(wall);
+		Add<Collider>(new GameObject("Ground"));
 
 		var driver = new GameObject("camera_driver");
 		Add<Camera>(driver);

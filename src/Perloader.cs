@@ -52,7 +52,7 @@ public class Perloader : MonoBehaviour {
 			loading_gui_texture.texture = texture [(int)framePointer];
 			framePointer += 1;
 			
-			if (framePointer == texture.Length - 1)
+			if (framePointer == texture.Length)
 			{
 				
 				// From the third pass of the animation on, the level loads once fully streamed;

@@ -186,8 +186,8 @@ public class Truck_parked : MonoBehaviour {
     
 	public virtual void OnCollisionEnter(Collision collision) {
 		var truth = true;
-		// Each contact overwrites the flag: only a "Collision"-tagged object sets it, and any
-		// other contact clears it. The flag is set even with sound off.
+		// Only a "Collision"-tagged object sets the flag, and no later contact clears it. The flag
+		// is set even with sound off.
 		if(collision.gameObject.tag == "Collision"){
 			if(LevelSelection.sound == truth){
 				audio_source2.Stop();
@@ -197,7 +197,5 @@ public class Truck_parked : MonoBehaviour {
 				}
 			_collision=true;	
 		}
-		else
-			_collision=false;		
 	}  
 }

@@ -59,6 +59,8 @@ public class touchControl : MonoBehaviour
 		}
 		
 	
+		// Only a touch held on Acc this frame moves the truck, so a finger slid off it stops it.
+		moveCar = 0;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 				Touch touch = Input.GetTouch(i);

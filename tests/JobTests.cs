@@ -60,7 +60,7 @@ public class JobTests
 		Do("click Level3", 0.52f);
 		Assert.Same(menu._level3_glow, menu.Level3.texture);
 		Assert.Equal((23, 5), (Application.loadedLevel, Perloader.level_int));
-		Engine.Run(1);
+		Engine.Run(1.5f);
 		Assert.Equal(5, Application.loadedLevel);
 	}
 
@@ -69,7 +69,7 @@ public class JobTests
 	{
 		Perloader.level_int = 1;
 		Load(23);
-		Engine.Run(0.8f);
+		Engine.Run(1.1f);
 		Assert.Equal(23, Application.loadedLevel);
 		Assert.StartsWith("texture", Get<GUITexture>("loading_gui_texture").texture.name);
 		Engine.Run(0.1f);
@@ -88,6 +88,8 @@ public class JobTests
 		Assert.Equal((1, 40f, 19f), (touchControl.moveCar, truck.wheel_RR1.motorTorque, truck.currentspeed));
 		Assert.Same(truck.idlelightmaterial, truck.backLight.renderer.material);
 		Assert.NotEqual(0, truck.wheel_RL1_Trans.localEulerAngles.x);
+		Do("drag Acc -200 0");
+		Assert.Equal((0, 0f), (touchControl.moveCar, truck.wheel_RR1.motorTorque));
 		Do("release Acc");
 		Do("hold gear");
 		Do("release gear");
@@ -144,7 +146,7 @@ public class JobTests
 		Park();
 		Do("click NextLevel", 0.52f);
 		Assert.Equal((23, 4), (Application.loadedLevel, Perloader.level_int));
-		Engine.Run(1);
+		Engine.Run(1.5f);
 		Assert.Equal(4, Application.loadedLevel);
 	}
 
@@ -154,6 +156,8 @@ public class JobTests
 		Load(5);
 		var truck = Find("Player_truck");
 		Do("hit Player_truck Wall");
+		Do("hit Player_truck Ground");
+		Assert.Equal((true, false), (Find("losescreen").active, Find("control").active));
 		Do("click LosePlayagain");
 		Assert.Equal(5, Application.loadedLevel);
 		Assert.NotSame(truck, Find("Player_truck"));
