@@ -19,14 +19,13 @@ public class Gamewin : MonoBehaviour
 	
 	public void Update() 
 	{
-		bool sound= true;
 		if(Input.GetMouseButtonDown(0))
 		{		
 		// Play again starts whether or not the click sound is enabled.
 		if(Playagain.HitTest(Input.mousePosition)) 
 		{ 
 			// Audio Play
-			if(LevelSelection.sound==sound)
+			if(LevelSelection.sound)
 			{
 				 audio.PlayOneShot(audio_clip); 
 			}

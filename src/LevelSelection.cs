@@ -206,13 +206,12 @@ public class LevelSelection : MonoBehaviour
 		public virtual void Update ()
 		{
 			// Each button is tested against the same click and reacts on its own.
-			var sound_on = true;
 			if(Input.GetMouseButtonDown(0))
 			{
 				// Level1 skips the texture check, so it responds whenever it is clicked.
 				if(this.Level1.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level1.texture = this._level1;
@@ -220,7 +219,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level2.texture == _level2 && this.Level2.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					// The glow swap happens only after the texture check passes; it both marks the
@@ -232,7 +231,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level3.texture == _level3 && this.Level3.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level3.texture = this._level3_glow;
@@ -240,7 +239,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level4.texture == _level4 && this.Level4.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level4.texture = this._level4_glow;
@@ -248,7 +247,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level5.texture == _level5 && this.Level5.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level5.texture = this._level5_glow;
@@ -256,7 +255,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level6.texture == _level6 && this.Level6.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level6.texture = this._level6_glow;
@@ -264,7 +263,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level7.texture == _level7 && this.Level7.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level7.texture = this._level7_glow;
@@ -272,7 +271,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level8.texture == _level8 && this.Level8.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level8.texture = this._level8_glow;
@@ -280,7 +279,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level9.texture == _level9 && this.Level9.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level9.texture = this._level9_glow;
@@ -288,7 +287,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level10.texture == _level10 && this.Level10.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level10.texture = this._level10_glow;
@@ -296,7 +295,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level11.texture == _level11 && this.Level11.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level11.texture = this._level11_glow;
@@ -304,7 +303,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level12.texture == _level12 && this.Level12.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level12.texture = this._level12_glow;
@@ -312,7 +311,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level13.texture == _level13 && this.Level13.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level13.texture = this._level13_glow;
@@ -320,7 +319,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level14.texture == _level14 && this.Level14.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level14.texture = this._level14_glow;
@@ -328,7 +327,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level15.texture == _level15 && this.Level15.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level15.texture = this._level15_glow;
@@ -336,7 +335,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level16.texture == _level16 && this.Level16.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level16.texture = this._level16_glow;
@@ -344,7 +343,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level17.texture == _level17 && this.Level17.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level17.texture = this._level17_glow;
@@ -352,7 +351,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level18.texture == _level18 && this.Level18.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level18.texture = this._level18_glow;
@@ -360,7 +359,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level19.texture == _level19 && this.Level19.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level19.texture = this._level19_glow;
@@ -368,7 +367,7 @@ public class LevelSelection : MonoBehaviour
 				}
 				if(this.Level20.texture == _level20 && this.Level20.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					this.Level20.texture = this._level20_glow;
@@ -381,7 +380,7 @@ public class LevelSelection : MonoBehaviour
 			{
 				if(this.Back_Bttn.HitTest(Input.mousePosition))
 				{
-					if(sound == sound_on) {
+					if(sound) {
 						audio_source.PlayOneShot(audio_clip);
 					}
 					// Back shows _BackBttn as its pressed look and has no lock check.

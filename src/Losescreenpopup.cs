@@ -17,19 +17,18 @@ public class Losescreenpopup : MonoBehaviour
 	/// </summary>
 	public virtual void Update ()
 	{
-		var sound = true;
 		if(Input.GetMouseButtonDown(0))
 		{
 			if(Playagain.HitTest(Input.mousePosition))
 			{
-				if(LevelSelection.sound == sound) {
+				if(LevelSelection.sound) {
 						audio.PlayOneShot(audio_clip);
 				}
 				StartCoroutine(LoadGamePlay(0.5f));
 			}
 			if(Levelselection.HitTest(Input.mousePosition))
 			{
-				if(LevelSelection.sound == sound) {
+				if(LevelSelection.sound) {
 						audio.PlayOneShot(audio_clip);
 				}
 				StartCoroutine(LevelSelect(0.5f));

@@ -373,8 +373,7 @@ public class Truck_contorller : MonoBehaviour {
 	/// </summary>
 	public virtual void Handbrake () {
 
-		var handbrake = true;
-		if(Input.GetButton("Jump") || touchControl.handbrake == handbrake || Truck_parked._handbrake == handbrake)
+		if(Input.GetButton("Jump") || touchControl.handbrake || Truck_parked._handbrake)
 			braked = true;
 		else
 			braked = false;

@@ -89,7 +89,6 @@ public class Truck_parked : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 
-		var truth = true;
 		for(var i = 0; i < Input.touchCount; i++)
 		{
 			// Checks if finger is touching screen
@@ -116,7 +115,7 @@ public class Truck_parked : MonoBehaviour {
 
 		// Once the win screen is up, all four flags are forced true so a trigger clearing one
 		// cannot undo the win.
-		if(winscreen.active == truth)
+		if(winscreen.active)
 		{
 			_leftbottom=true;
 			_lefttop=true;
@@ -145,7 +144,7 @@ public class Truck_parked : MonoBehaviour {
 						
 			}
 		}
-		else if(_collision == truth || Truck_back.back_collision == truth )
+		else if(_collision || Truck_back.back_collision)
 		{
 			losescreen.active = true;
 			_timer.active = false;
@@ -173,7 +172,7 @@ public class Truck_parked : MonoBehaviour {
 			timeupscreen.active = false;
 		}
 		// Any end screen engages the handbrake and stops camera control.
-		if(losescreen.active == truth || winscreen.active == truth || timeupscreen.active == truth)
+		if(losescreen.active || winscreen.active || timeupscreen.active)
 		{
 			_handbrake=true;
 			cameracontrol=false;
@@ -185,11 +184,10 @@ public class Truck_parked : MonoBehaviour {
 	}
     
 	public virtual void OnCollisionEnter(Collision collision) {
-		var truth = true;
 		// Only a "Collision"-tagged object sets the flag, and no later contact clears it. The flag
 		// is set even with sound off.
 		if(collision.gameObject.tag == "Collision"){
-			if(LevelSelection.sound == truth){
+			if(LevelSelection.sound){
 				audio_source2.Stop();
 			    audio_source3.Stop();
 			    if(!winscreen.active)

@@ -25,13 +25,12 @@ public class WinSceenpopup : MonoBehaviour
 	
 	public void Update() 
 	{
-		bool sound= true;
 		if(Input.GetMouseButtonDown(0))
 		{		
 		if(Playagain.HitTest(Input.mousePosition)) 
 		{ 
 			// Audio Play
-			if(LevelSelection.sound==sound)
+			if(LevelSelection.sound)
 			{
 				 audio.PlayOneShot(audio_clip); 
 			}
@@ -43,7 +42,7 @@ public class WinSceenpopup : MonoBehaviour
 		if(NextLevel.HitTest(Input.mousePosition)) 
 		{ 
 			// Audio Play
-			if(LevelSelection.sound==sound)
+			if(LevelSelection.sound)
 			{
 				 audio.PlayOneShot(audio_clip); 
 			}

@@ -27,14 +27,13 @@ public class camera_change : MonoBehaviour
  
 	public virtual void Update ()
 	{
-		var sound = true;
 		if(Input.GetMouseButtonDown(0) && camera_gui.HitTest(Input.mousePosition)) {
 			// The click sound follows the shared switch in LevelSelection.
-			if(LevelSelection.sound == sound) {
+			if(LevelSelection.sound) {
 				audio.PlayOneShot(audio_clip);
 			}
 			// Both driver cameras switch as a pair, always opposite to the scene camera.
-			if(camera_scene.active == sound) {
+			if(camera_scene.active) {
 				camera_driver.active = true;
 				camera_driver_back.active = true;
 				camera_scene.active = false;	

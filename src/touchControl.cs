@@ -41,14 +41,13 @@ public class touchControl : MonoBehaviour
 	
 	public void Update() 
 	{
-		bool sound= true;
 		if(Input.GetMouseButtonDown(0))
 		{
 	    	// The scene load starts whether or not the click sound is enabled.
 	    	if(levelselection.HitTest(Input.mousePosition)) 
 			{ 
 				// Audio Play
-				if(LevelSelection.sound==sound)
+				if(LevelSelection.sound)
 				{
 					 audio.PlayOneShot(audio_clip); 
 				}
