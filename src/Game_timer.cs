@@ -57,8 +57,7 @@ public class Game_Timer : MonoBehaviour {
 		
 		miliseconds += Time.deltaTime*100;
 		
-		int Temp = (int) miliseconds;
-		timer.text = ""+minutes+":"+seconds+":"+Temp;
+		timer.text = ""+minutes+":"+seconds+":"+(int) miliseconds;
 		
 		
 	}

@@ -20,7 +20,7 @@ public class JoyStickBg : MonoBehaviour
 	public void Awake() 
 	{ 
 		if(texture==null)	
-		texture = (GUITexture) ((Component)transform.transform).GetComponent(typeof(GUITexture));
+		texture = (GUITexture) GetComponent(typeof(GUITexture));
 		resolution = new Vector2(Screen.width, Screen.height);
 		// Scale factors against a 1920x1200 layout; on 960x600 both are 0.5, so a 200x100 inset
 		// becomes 100x50.

@@ -141,7 +141,7 @@ public class LevelSelection : MonoBehaviour
 			sound = true;
 			// A new AudioSource is added to the main camera on each Start. With playOnAwake off,
 			// it stays silent until a click calls PlayOneShot.
-			audio_source = (AudioSource)(object)Camera.mainCamera.gameObject.AddComponent(typeof(AudioSource));
+			audio_source = (AudioSource)Camera.mainCamera.gameObject.AddComponent(typeof(AudioSource));
 			audio_source.clip = audio_clip;
 			audio_source.playOnAwake = false;
 

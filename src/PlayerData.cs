@@ -43,8 +43,7 @@ public class PlayerData
             case 3: return SLIDER_MODE.THREE;
             case 4: return SLIDER_MODE.FOUR;
         }
-		var one = default(SLIDER_MODE);
-        return one;
+        return default(SLIDER_MODE);
     }
 
     /// <summary>
@@ -71,10 +70,7 @@ public class PlayerData
     /// </summary>
     public static LEVEL getCurrentNextLevel(LEVEL current_level)
     {
-		var a = current_level;
-		var x = default(LEVEL);
-		LEVEL temp_level = (a == LEVEL.ONE) ? LEVEL.TWO : (a == LEVEL.TWO) ? LEVEL.THREE : (a == LEVEL.THREE) ? LEVEL.FOUR : (a == LEVEL.FOUR) ? LEVEL.FIVE : (a == LEVEL.FIVE) ? LEVEL.SIX : (a == LEVEL.SIX) ? LEVEL.SEVEN : (a == LEVEL.SEVEN) ? LEVEL.EIGHT : (a == LEVEL.EIGHT) ? LEVEL.NINE : (a == LEVEL.NINE) ? LEVEL.TEN : (a == LEVEL.TEN) ? LEVEL.ELEVEN : (a == LEVEL.ELEVEN) ? LEVEL.TWELVE : (a == LEVEL.TWELVE) ? LEVEL.THIRTEEN : (a == LEVEL.THIRTEEN) ? LEVEL.FOURTEEN : (a == LEVEL.FOURTEEN) ? LEVEL.FIFTEEN : (a == LEVEL.FIFTEEN) ? LEVEL.SIXTEEN : (a == LEVEL.SIXTEEN) ? LEVEL.SEVENTEEN : (a == LEVEL.SEVENTEEN) ? LEVEL.EIGHTEEN : (a == LEVEL.EIGHTEEN) ? LEVEL.NINETEEN : (a == LEVEL.NINETEEN) ? LEVEL.TWENTY : x;
-        return temp_level;
+        return (current_level == LEVEL.ONE) ? LEVEL.TWO : (current_level == LEVEL.TWO) ? LEVEL.THREE : (current_level == LEVEL.THREE) ? LEVEL.FOUR : (current_level == LEVEL.FOUR) ? LEVEL.FIVE : (current_level == LEVEL.FIVE) ? LEVEL.SIX : (current_level == LEVEL.SIX) ? LEVEL.SEVEN : (current_level == LEVEL.SEVEN) ? LEVEL.EIGHT : (current_level == LEVEL.EIGHT) ? LEVEL.NINE : (current_level == LEVEL.NINE) ? LEVEL.TEN : (current_level == LEVEL.TEN) ? LEVEL.ELEVEN : (current_level == LEVEL.ELEVEN) ? LEVEL.TWELVE : (current_level == LEVEL.TWELVE) ? LEVEL.THIRTEEN : (current_level == LEVEL.THIRTEEN) ? LEVEL.FOURTEEN : (current_level == LEVEL.FOURTEEN) ? LEVEL.FIFTEEN : (current_level == LEVEL.FIFTEEN) ? LEVEL.SIXTEEN : (current_level == LEVEL.SIXTEEN) ? LEVEL.SEVENTEEN : (current_level == LEVEL.SEVENTEEN) ? LEVEL.EIGHTEEN : (current_level == LEVEL.EIGHTEEN) ? LEVEL.NINETEEN : (current_level == LEVEL.NINETEEN) ? LEVEL.TWENTY : default(LEVEL);
     }
   
     
@@ -84,9 +80,7 @@ public class PlayerData
     /// </summary>
     public static int getCurrentLevel(LEVEL level_mode)
     {
-		var a = level_mode;
-        int l = (a == LEVEL.ONE) ? 3 : (a == LEVEL.TWO) ? 4 : (a == LEVEL.THREE) ? 5 : (a == LEVEL.FOUR) ? 6 : (a == LEVEL.FIVE) ? 7 : (a == LEVEL.SIX) ? 8 : (a == LEVEL.SEVEN) ? 9 : (a == LEVEL.EIGHT) ? 10 : (a == LEVEL.NINE) ? 11 : (a == LEVEL.TEN) ? 12 : (a == LEVEL.ELEVEN) ? 13 : (a == LEVEL.TWELVE) ? 14 : (a == LEVEL.THIRTEEN) ? 15 : (a == LEVEL.FOURTEEN) ? 16 : (a == LEVEL.FIFTEEN) ? 17 : (a == LEVEL.SIXTEEN) ? 18 : (a == LEVEL.SEVENTEEN) ? 19 : (a == LEVEL.EIGHTEEN) ? 20 : (a == LEVEL.NINETEEN) ? 21 : (a == LEVEL.TWENTY) ? 22 : 0;
-        return l;
+        return (level_mode == LEVEL.ONE) ? 3 : (level_mode == LEVEL.TWO) ? 4 : (level_mode == LEVEL.THREE) ? 5 : (level_mode == LEVEL.FOUR) ? 6 : (level_mode == LEVEL.FIVE) ? 7 : (level_mode == LEVEL.SIX) ? 8 : (level_mode == LEVEL.SEVEN) ? 9 : (level_mode == LEVEL.EIGHT) ? 10 : (level_mode == LEVEL.NINE) ? 11 : (level_mode == LEVEL.TEN) ? 12 : (level_mode == LEVEL.ELEVEN) ? 13 : (level_mode == LEVEL.TWELVE) ? 14 : (level_mode == LEVEL.THIRTEEN) ? 15 : (level_mode == LEVEL.FOURTEEN) ? 16 : (level_mode == LEVEL.FIFTEEN) ? 17 : (level_mode == LEVEL.SIXTEEN) ? 18 : (level_mode == LEVEL.SEVENTEEN) ? 19 : (level_mode == LEVEL.EIGHTEEN) ? 20 : (level_mode == LEVEL.NINETEEN) ? 21 : (level_mode == LEVEL.TWENTY) ? 22 : 0;
     }
 
 
@@ -95,9 +89,6 @@ public class PlayerData
     /// </summary>
     public static LEVEL getLevelMode(int level_id)
     {
-		var a = level_id;
-		var u = default(LEVEL);
-        LEVEL l = (a == 3) ? LEVEL.ONE : (a == 4) ? LEVEL.TWO : (a == 5) ? LEVEL.THREE : (a == 6) ? LEVEL.FOUR : (a == 7) ? LEVEL.FIVE : (a == 8) ? LEVEL.SIX : (a == 9) ? LEVEL.SEVEN : (a == 10) ? LEVEL.EIGHT : (a == 11) ? LEVEL.NINE : (a == 12) ? LEVEL.TEN : (a == 13) ? LEVEL.ELEVEN : (a == 14) ? LEVEL.TWELVE : (a == 15) ? LEVEL.THIRTEEN : (a == 16) ? LEVEL.FOURTEEN : (a == 17) ? LEVEL.FIFTEEN : (a == 18) ? LEVEL.SIXTEEN : (a == 19) ? LEVEL.SEVENTEEN : (a == 20) ? LEVEL.EIGHTEEN : (a == 21) ? LEVEL.NINETEEN : (a == 22) ? LEVEL.TWENTY : u;
-        return l;
+        return (level_id == 3) ? LEVEL.ONE : (level_id == 4) ? LEVEL.TWO : (level_id == 5) ? LEVEL.THREE : (level_id == 6) ? LEVEL.FOUR : (level_id == 7) ? LEVEL.FIVE : (level_id == 8) ? LEVEL.SIX : (level_id == 9) ? LEVEL.SEVEN : (level_id == 10) ? LEVEL.EIGHT : (level_id == 11) ? LEVEL.NINE : (level_id == 12) ? LEVEL.TEN : (level_id == 13) ? LEVEL.ELEVEN : (level_id == 14) ? LEVEL.TWELVE : (level_id == 15) ? LEVEL.THIRTEEN : (level_id == 16) ? LEVEL.FOURTEEN : (level_id == 17) ? LEVEL.FIFTEEN : (level_id == 18) ? LEVEL.SIXTEEN : (level_id == 19) ? LEVEL.SEVENTEEN : (level_id == 20) ? LEVEL.EIGHTEEN : (level_id == 21) ? LEVEL.NINETEEN : (level_id == 22) ? LEVEL.TWENTY : default(LEVEL);
     }
 }

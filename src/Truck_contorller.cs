@@ -72,9 +72,8 @@ public class Truck_contorller : MonoBehaviour {
 	public virtual void Start () {
 		// Only the y of the centre of mass is replaced; a lower value makes the tall body harder
 		// to tip.
-		float parameter = -0.9f;
 		Vector3 center_s = rigidbody.centerOfMass;
-		center_s.y = parameter;
+		center_s.y = -0.9f;
 		rigidbody.centerOfMass = center_s;
 
 		// Values 1 and 2 use truck_material1, and 3 and 4 use truck_material2. Values 2 and 4 also

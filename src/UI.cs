@@ -35,7 +35,7 @@ public class UI : MonoBehaviour
 	public void Awake() 
 	{ 
 		if(texture==null)	
-		texture = (GUITexture) ((Component)transform.transform).GetComponent(typeof(GUITexture));
+		texture = (GUITexture) GetComponent(typeof(GUITexture));
 		resolution = new Vector2(Screen.width, Screen.height);
 		// Size is scaled once against a 1920x1200 layout; position is worked out again every frame
 		// in Update.

@@ -72,13 +72,13 @@ public class touchControl : MonoBehaviour
 			{
 				// Gear state is read from the shown texture's name, so forward and reverse must
 				// have different names.
-				if (gear.guiTexture.texture.name.Equals(forward.name))
+				if (gear.texture.name.Equals(forward.name))
 				{
-					gear.guiTexture.texture = reverse;
+					gear.texture = reverse;
 				} 
 				else 
 				{
-					gear.guiTexture.texture = forward;
+					gear.texture = forward;
 				} 
 			}
 					
@@ -89,7 +89,7 @@ public class touchControl : MonoBehaviour
 				{
 					controle_active = true;
 			
-					if (gear.guiTexture.texture.name.Equals(forward.name))
+					if (gear.texture.name.Equals(forward.name))
 					{
 						moveCar = 1;
 					} 

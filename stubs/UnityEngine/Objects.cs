@@ -76,7 +76,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return (AudioSource) GetComponent(typeof(AudioSource)); } }
 		public Rigidbody rigidbody { get { return (Rigidbody) GetComponent(typeof(Rigidbody)); } }
 		public HingeJoint hingeJoint { get { return (HingeJoint) GetComponent(typeof(HingeJoint)); } }
-		public GUITexture guiTexture { get { return (GUITexture) GetComponent(typeof(GUITexture)); } }
 
 		public Component GetComponent(Type type)
 		{
