@@ -234,31 +234,31 @@ public class Slider : MonoBehaviour
 public Transform GetTransform(SLIDER_MODE current_mode)
 	{
 	
-		Transform transfrom;
+		Transform slot;
 		
 		switch (current_mode)
 		{
 			
 			case SLIDER_MODE.ONE:
-				transfrom = transform1;
+				slot = transform1;
 			break; 
 			case SLIDER_MODE.TWO:
-				transfrom = transform2;
+				slot = transform2;
 			break;
 			case SLIDER_MODE.THREE:
-				transfrom = transform3;
+				slot = transform3;
 			break;
 			case SLIDER_MODE.FOUR:
-				transfrom = transform4;
+				slot = transform4;
 			break;
 			default:
 				// Callers read .position, so only ONE to FOUR should reach here.
-				transfrom = null;
+				slot = null;
 			break;
 		}
 		
 		
-		return transfrom;
+		return slot;
 	}
 	
 	

@@ -143,14 +143,14 @@ public class Truck_contorller : MonoBehaviour {
 
 		//Steering
 			
-		var temp2 = wheel_FL_Trans.localEulerAngles;
+		var FL_angles = wheel_FL_Trans.localEulerAngles;
 		// Only the yaw is rewritten, so the x spin applied above survives.
-		temp2.y = wheel_FL.steerAngle - wheel_FL_Trans.localEulerAngles.z;
-		wheel_FL_Trans.localEulerAngles = temp2;
+		FL_angles.y = wheel_FL.steerAngle - wheel_FL_Trans.localEulerAngles.z;
+		wheel_FL_Trans.localEulerAngles = FL_angles;
 
-		var temp3 = wheel_FR_Trans.localEulerAngles;
-		temp3.y = wheel_FR.steerAngle - wheel_FR_Trans.localEulerAngles.z;
-		wheel_FR_Trans.localEulerAngles = temp3;
+		var FR_angles = wheel_FR_Trans.localEulerAngles;
+		FR_angles.y = wheel_FR.steerAngle - wheel_FR_Trans.localEulerAngles.z;
+		wheel_FR_Trans.localEulerAngles = FR_angles;
 
 
 		// When reversing without steering, each finger on the accelerator pulls both hinge limits
@@ -203,10 +203,10 @@ public class Truck_contorller : MonoBehaviour {
 			for(int i = 0; i < Input.touchCount; i++)
 			{
 				// Checks if finger is touching screen
-				var omg = Input.GetTouch(i);	
-				if( omg.phase == TouchPhase.Began || omg.phase == TouchPhase.Moved || omg.phase == TouchPhase.Stationary)
+				var touch = Input.GetTouch(i);	
+				if( touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Stationary)
 				{
-					if (_Acc.GetScreenRect().Contains(omg.position)) 
+					if (_Acc.GetScreenRect().Contains(touch.position)) 
 					{
 						// Nothing in this class resets these, so the raised values last for the
 						// scene.
