@@ -3,7 +3,7 @@ using Xunit;
 using static Game;
 
 /// <summary>
-/// One test a job of the plan, each through the example's scenes and the player's commands.
+/// One test for each of the game's jobs, each through the example's scenes and the player's commands.
 /// </summary>
 public class JobTests
 {
@@ -59,7 +59,7 @@ public class JobTests
 		Assert.Equal(2, Application.loadedLevel);
 		Do("click Level3", 0.52f);
 		Assert.Same(menu._level3_glow, menu.Level3.texture);
-		Assert.Equal((23, 5), (Application.loadedLevel, Perloader.level_int));
+		Assert.Equal((Perloader.perloader_int, 5), (Application.loadedLevel, Perloader.level_int));
 		Engine.Run(1.5f);
 		Assert.Equal(5, Application.loadedLevel);
 	}
@@ -68,9 +68,9 @@ public class JobTests
 	public void LoadingScreenAnimatesThenLoadsItsLevelOnTheThirdPass()
 	{
 		Perloader.level_int = 1;
-		Load(23);
+		Load(Perloader.perloader_int);
 		Engine.Run(1.1f);
-		Assert.Equal(23, Application.loadedLevel);
+		Assert.Equal(Perloader.perloader_int, Application.loadedLevel);
 		Assert.StartsWith("texture", Get<GUITexture>("loading_gui_texture").texture.name);
 		Engine.Run(0.1f);
 		Assert.Equal(1, Application.loadedLevel);
@@ -145,7 +145,7 @@ public class JobTests
 		Assert.False(Find("winscreen").active);
 		Park();
 		Do("click NextLevel", 0.52f);
-		Assert.Equal((23, 4), (Application.loadedLevel, Perloader.level_int));
+		Assert.Equal((Perloader.perloader_int, 4), (Application.loadedLevel, Perloader.level_int));
 		Engine.Run(1.5f);
 		Assert.Equal(4, Application.loadedLevel);
 	}

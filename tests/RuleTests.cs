@@ -28,7 +28,7 @@ public class RuleTests
 		menu = Get<LevelSelection>("LevelSelection");
 		Assert.Same(menu._level20, menu.Level20.texture);
 		Do("click Back_Bttn", 0.52f);
-		Assert.Equal((23, 1), (Application.loadedLevel, Perloader.level_int));
+		Assert.Equal((Perloader.perloader_int, 1), (Application.loadedLevel, Perloader.level_int));
 	}
 
 	[Fact]
