@@ -19,14 +19,12 @@ public class Truck_back : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Only the latest contact counts: hitting anything not tagged Collision clears the static
-	/// flag.
+	/// Only a contact with an object tagged Collision sets the static flag, and no later contact
+	/// clears it.
 	/// </summary>
 	public virtual void OnCollisionEnter (Collision collision)
 	{
 		if(collision.gameObject.tag == "Collision")
 			back_collision = true;
-		else
-			back_collision = false;
 	}
 }

@@ -56,6 +56,7 @@ public class RuleTests
 	{
 		Load(3);
 		Do("hit Truck_back Wall");
+		Do("hit Truck_back Top_L");
 		Assert.True(Find("losescreen").active);
 		Assert.True(Truck_parked._handbrake);
 		Do("click LosePlayagain");
